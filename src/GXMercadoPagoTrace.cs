@@ -1,0 +1,6 @@
+namespace GeneXus.Programs.mercadopago {
+	public class GXMercadoPagoTrace {
+		public const short GXTrace_WARNING = 15;
+	}
+
+}
