@@ -95,7 +95,7 @@ namespace GeneXus.Programs.mercadopago.definitions {
 				return  ;
 			}
 			AV15httpClient = new GeneXus.Http.Client.GxHttpClient( context);
-			AV16url = "https://api.mercadopago.com" + AV9API.gxTpr_Calltemplate;
+			AV16url = GeneXus.Configuration.Config.GetValueOf("MERCADOPAGO_API_URL", "https://api.mercadopago.com") + AV9API.gxTpr_Calltemplate;
 			AV19prop = AV10Properties.GetFirst();
 			while ( ! AV10Properties.Eof() )
 			{

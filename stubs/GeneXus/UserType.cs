@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using GeneXus.Application;
@@ -18,11 +19,14 @@ namespace GeneXus.Utils
 
    public abstract class GxUserType
    {
+      // Text is written as it is, not as \u escapes.
+      internal static readonly JsonSerializerOptions JsonOptions = new JsonSerializerOptions(JsonSerializerOptions.Default) { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
       protected IGxContext context;
 
       public string ToJSonString( bool includeState = false, bool includeNonInitialized = true )
       {
-         return ToJsonObject().ToJsonString();
+         return ToJsonObject().ToJsonString(JsonOptions);
       }
 
       public bool FromJSonString( string s, GXBaseCollection<SdtMessages_Message> Messages = null )
@@ -128,7 +132,7 @@ namespace GeneXus.Utils
 
       public string ToJSonString( bool includeState )
       {
-         return ToJsonArray().ToJsonString();
+         return ToJsonArray().ToJsonString(GxUserType.JsonOptions);
       }
 
       public JsonArray ToJsonArray( )
