@@ -212,6 +212,7 @@ namespace GeneXus.Data.NTier
 
    public interface IDataStoreProvider
    {
+      void execute( int cursor );
       void execute( int cursor, object[] parms );
       void readNext( int cursor );
       short getStatus( int cursor );
@@ -246,12 +247,17 @@ namespace GeneXus.Data.NTier
          return Regex.Replace(statement, @"convert\((\w+),\s*([^)]*)\)", "CAST($2 AS $1)", RegexOptions.IgnoreCase);
       }
 
+      public void execute( int cursor )
+      {
+         execute(cursor, new object[0]);
+      }
+
       public void execute( int cursor, object[] parms )
       {
          close(cursor);
          CursorDef def = cursors[cursor].Def;
          SqliteCommand command = ((GxDataStore)context.GetDataStore("Default")).CreateCommand(ToSqlite(def.Stmt));
-         helper.setParameters(cursor, new SqliteFields(command, def.ParmBinds), parms ?? new object[0]);
+         helper.setParameters(cursor, new SqliteFields(command, def.ParmBinds), parms);
          try
          {
             if ( cursors[cursor] is ForEachCursor )

@@ -46,6 +46,10 @@ public static class GeneXusHost
             new ageneralinkpago(context).execute(datosPago, out SdtSDTLinkPago linkPago);
             answer = "{\"SDTLinkPago\":" + linkPago.ToJSonString() + "}";
          }
+         else if ( ( http.Request.HttpMethod == "GET" || http.Request.HttpMethod == "POST" ) && path == "/areceivenotifications.aspx" )
+         {
+            new receivenotifications(context).execute();
+         }
          else
          {
             status = 404;
