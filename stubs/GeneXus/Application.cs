@@ -24,8 +24,9 @@ namespace GeneXus.Application
       private readonly Dictionary<string, GxDataStore> dataStores = new Dictionary<string, GxDataStore>();
 
       public short Gx_err { get; set; }
+      private string theme;
+
       public HttpListenerRequest HttpRequest { get; set; }
-      public string Theme { get; private set; }
 
       public IGxDataStore GetDataStore( string id )
       {
@@ -39,7 +40,7 @@ namespace GeneXus.Application
 
       public void SetDefaultTheme( string theme )
       {
-         Theme = theme;
+         this.theme = theme;
       }
 
       public void SetSubmitInitialConfig( IGxContext context )
