@@ -24,7 +24,14 @@ public static class GeneXusHost
       listener.Start();
       new Thread(() => {
          while ( listener.IsListening )
-            Serve(listener.GetContext());
+            try
+            {
+               Serve(listener.GetContext());
+            }
+            catch ( ObjectDisposedException )
+            {
+               // The listener has answered this request itself (411 for a POST without a length).
+            }
       }) { IsBackground = true }.Start();
       return listener;
    }

@@ -39,7 +39,16 @@ public static class MercadoPagoStandIn
          while ( listener.IsListening )
          {
             HttpListenerContext http = listener.GetContext();
-            ThreadPool.QueueUserWorkItem(_ => Serve(http));
+            ThreadPool.QueueUserWorkItem(_ => {
+               try
+               {
+                  Serve(http);
+               }
+               catch ( ObjectDisposedException )
+               {
+                  // The listener has answered this request itself (411 for a POST without a length).
+               }
+            });
          }
       }) { IsBackground = true }.Start();
       return listener;
