@@ -90,6 +90,7 @@ namespace GeneXus.Programs.mercadopago.definitions {
 			if ( ! AV8isFound )
 			{
 				context.StatusMessage( StringUtil.Format( "API '%1' not found :(", AV14requestData.gxTpr_Resource, "", "", "", "", "", "", "", ""));
+				AV11apiResponse.gxTpr_Status = 404;
 				new GeneXus.Programs.mercadopago.trace.logging(context ).execute(  AV24Pgmname,  StringUtil.Format( "API '%1' not found!", AV14requestData.gxTpr_Resource, "", "", "", "", "", "", "", ""),  20) ;
 				cleanup();
 				return  ;

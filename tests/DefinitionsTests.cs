@@ -8,7 +8,7 @@ namespace Tests
    public class DefinitionsTests
    {
       [Fact]
-      public void ApiRequestWithAnUnknownApiSaysSoAndAnswersNothing( )
+      public void ApiRequestWithAnUnknownApiSaysSoAndAnswersNotFound( )
       {
          SdtAPIResponse response = null;
          SdtRequestData request = new SdtRequestData(new GxContext()) { gxTpr_Resource = "NoSuchApi" };
@@ -16,7 +16,7 @@ namespace Tests
 
          Assert.Contains("API 'NoSuchApi' not found :(", log);
          Assert.Contains("20 MercadoPago.Definitions.APIRequest API 'NoSuchApi' not found!", log);
-         Assert.Equal(0, response.gxTpr_Status);
+         Assert.Equal(404, response.gxTpr_Status);
          Assert.Equal("", response.gxTpr_Jsonresult);
       }
 
