@@ -97,13 +97,13 @@ namespace GeneXus.Programs.mercadopago.payments {
 			}
 			AV11RequestData = new SdtRequestData(context);
 			AV11RequestData.gxTpr_Resource = "CreatePreference";
-			AV11RequestData.gxTpr_Body = ((GxUserType)AV13PreferenceSDT).ToJSonString(false, true);
+			AV11RequestData.gxTpr_Body = AV13PreferenceSDT.ToJSonString(false, true);
 			new apirequest(context ).execute( AV11RequestData,  AV10Properties,  AV12Headers, out  AV9apiResponse) ;
 			if ( ( AV9apiResponse.gxTpr_Status == 0 ) )
 			{
 				AV22SDTLinkPago.gxTpr_Estatus = AV9apiResponse.gxTpr_Status;
 				AV22SDTLinkPago.gxTpr_Descripcionestatus = AV9apiResponse.gxTpr_Description;
-				((GxUserType)AV13PreferenceSDT).FromJSonString(AV9apiResponse.gxTpr_Jsonresult, null);
+				AV13PreferenceSDT.FromJSonString(AV9apiResponse.gxTpr_Jsonresult, null);
 				AV22SDTLinkPago.gxTpr_Url = AV13PreferenceSDT.gxTpr_Init_point;
 			}
 			else

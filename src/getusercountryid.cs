@@ -76,7 +76,7 @@ namespace GeneXus.Programs.mercadopago.users {
 				AV14Message.gxTpr_Type = 0;
 				AV14Message.gxTpr_Id = StringUtil.Str( (decimal)(AV11apiResponse.gxTpr_Status), 10, 0);
 				AV14Message.gxTpr_Description = AV11apiResponse.gxTpr_Description;
-				((GxUserType)AV15UserInfoSDT).FromJSonString(AV11apiResponse.gxTpr_Jsonresult, null);
+				AV15UserInfoSDT.FromJSonString(AV11apiResponse.gxTpr_Jsonresult, null);
 				AV8CountryId = AV15UserInfoSDT.gxTpr_Country_id;
 			}
 			else
